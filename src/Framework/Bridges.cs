@@ -52,9 +52,9 @@ namespace Bralerio.AppServices.BridgeFactory.VMGold.MF
 				case REPreSale.RetirementPlan:
 					return new RetirementPlanProcess();
 				case REPreSale.HistoricalSIP:
-					return new HistoricalSIPProcess(dataLib);
+					return null;
 				default:
-					return new SIPPerformanceComparisonProcess(dataLib);
+					return null;
 			}
 		}
 	}

@@ -61,7 +61,7 @@ namespace Bralerio.AppServices.Exception
 	{
 		public ErrorCollection Errors;
 
-		public Exception(ErrorCollection errors) : base(errors.Count > 0 ? ((Error)errors[0]).ErrorMessage : "")
+		public Exception(ErrorCollection errors)
 		{
 			Errors = errors;
 		}

@@ -65,6 +65,17 @@ namespace Infragistics.Win
 
 	public class ValueListItemsCollection : CollectionBase
 	{
+		/// <summary>
+		/// Raised after items are added or removed, so the owning control can show them.
+		/// </summary>
+		public event System.EventHandler Changed;
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			if (Changed != null)
+				Changed(this, System.EventArgs.Empty);
+		}
+
 		public ValueListItem this[int index] { get { return (ValueListItem)List[index]; } }
 
 		public void Add(ValueListItem item)

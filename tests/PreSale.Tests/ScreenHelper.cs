@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Bralerio.Windows.Forms.VMGold.MF;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PreSale.Tests
+{
+	/// <summary>
+	/// Opens a screen as the start does and works its controls by their designer names.
+	/// </summary>
+	public class ScreenHelper : IDisposable
+	{
+		public readonly Form Screen;
+		/// <summary>
+		/// The text of each message box shown, answered with Answer.
+		/// </summary>
+		public readonly List<string> Messages = new List<string>();
+		public DialogResult Answer = DialogResult.OK;
+		private Timer messageTimer = new Timer();
+
+		public ScreenHelper(string name)
+		{
+			Screen = Program.CreateScreen(name);
+			Screen.Show();
+			Application.DoEvents();
+			messageTimer.Interval = 100;
+			messageTimer.Tick += new EventHandler(AnswerMessage);
+			messageTimer.Start();
+		}
+
+		public T Get<T>(string name) where T : Control
+		{
+			return (T)Screen.Controls.Find(name, true)[0];
+		}
+
+		public void Click(string name)
+		{
+			Get<Button>(name).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Closes the message box that is open with Answer, keeping its text.
+		/// </summary>
+		private void AnswerMessage(object sender, EventArgs e)
+		{
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form.Modal)
+				{
+					Messages.Add(String.Join(" ", GetTexts(form)));
+					form.DialogResult = Answer;
+					return;
+				}
+			}
+		}
+
+		private static IEnumerable<string> GetTexts(Control control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				yield return child.Text;
+				foreach (string text in GetTexts(child))
+					yield return text;
+			}
+		}
+
+		public void Dispose()
+		{
+			messageTimer.Stop();
+			foreach (Form form in new List<Form>(OpenForms()))
+				form.Close();
+			Application.DoEvents();
+		}
+
+		public static IEnumerable<Form> OpenForms()
+		{
+			foreach (Form form in Application.OpenForms)
+				yield return form;
+		}
+	}
+}
