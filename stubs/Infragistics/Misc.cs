@@ -7,7 +7,7 @@ namespace Infragistics.Win.Misc
 {
 	public enum GroupBoxBorderStyle { Default, Rectangle, RoundedSolid, RaisedInner }
 	public enum GroupBoxCaptionAlignment { Near, Center, Justified }
-	public enum GroupBoxViewStyle { Default, Standard, Office }
+	public enum GroupBoxViewStyle { Default, Standard, Office, Office2003 }
 
 	public class UltraLabel : Label
 	{

@@ -45,8 +45,7 @@ namespace PreSale.Tests
 			using (ScreenHelper screen = new ScreenHelper("EMICalculator"))
 			{
 				UltraNumericEditorEx loan = screen.Get<UltraNumericEditorEx>("unumLoanAmt");
-				ErrorProvider errors = (ErrorProvider)typeof(Bralerio.Windows.Forms.VMGold.MF.BaseMiscellaneousForm)
-					.GetField("errorProvider", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(screen.Screen);
+				ErrorProvider errors = screen.Get<ErrorProvider>("errorProvider");
 				loan.Text = "";
 				screen.Get<UltraNumericEditorEx>("unumIntRate").Value = 12;
 				screen.Get<UltraNumericEditorEx>("unumTerm").Value = 1;

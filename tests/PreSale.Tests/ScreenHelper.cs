@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
+using Bralerio.Shared.Report.Crystal;
 using Bralerio.Windows.Forms.VMGold.MF;
 using Xunit;
 
@@ -31,9 +33,36 @@ namespace PreSale.Tests
 			messageTimer.Start();
 		}
 
-		public T Get<T>(string name) where T : Control
+		/// <summary>
+		/// The screen's field of that name: a control, an error provider.
+		/// </summary>
+		public T Get<T>(string name)
 		{
-			return (T)Screen.Controls.Find(name, true)[0];
+			return (T)Screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Screen);
+		}
+
+		/// <summary>
+		/// Runs the report as the Preview button does; the report that the engine was given.
+		/// </summary>
+		public IReport Preview()
+		{
+			((BaseCrystalReportForm)Screen).ExecuteReport(ExecutionType.Preview);
+			Application.DoEvents();
+			return ((BaseCrystalReportForm)Screen).ReportLoader.ReportEngine.Report;
+		}
+
+		/// <summary>
+		/// The text of the report viewers that are open.
+		/// </summary>
+		public string ViewerText()
+		{
+			string text = "";
+			foreach (Form form in OpenForms())
+			{
+				if (form is Standins.ReportViewer)
+					text += ((Standins.ReportViewer)form).Content.Text;
+			}
+			return text;
 		}
 
 		public void Click(string name)
