@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 
 using Bralerio.Shared.DataAccess;
-using Bralerio.Shared.CommonLibrary;
 using Bralerio.Shared.Report;
 using Bralerio.Shared.Report.Crystal;
 using Bralerio.Shared.VMGold;
@@ -17,10 +16,9 @@ using Bralerio.Shared.VMGold.MF;
 
 using Bralerio.AppServices.Exception;
 using Bralerio.AppServices.BridgeFactory.VMGold.MF;
-using Bralerio.AppServices.BridgeFactory.VMGold.MF.LookUp;
+using Exception = System.Exception;
 using Bralerio.AppServices.IBridge.VMGold.MF;
 using Bralerio.Windows.Forms.InfragisticsExtended;
-using Bralerio.Shared.VMGold.MF.Common;
 
 namespace Bralerio.Windows.Forms.VMGold.MF
 {

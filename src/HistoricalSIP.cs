@@ -8,7 +8,6 @@ using Bralerio.AppServices.IBridge.VMGold.MF;
 using Bralerio.Shared;
 using Bralerio.Shared.VMGold.MF;
 using Bralerio.Shared.DataAccess;
-using Bralerio.Windows.Forms.Vmgold.BaseFormExtended;
 using System.Data;
 using Bralerio.Windows.Forms.InfragisticsExtended;
 using Bralerio.Shared.Report.Crystal;
@@ -16,7 +15,6 @@ using Bralerio.AppServices.Exception;
 using Bralerio.Shared.Report.Crystal.VMGold;
 using System.Configuration;
 using Bralerio.Shared.Report;
-using Bralerio.Windows.Forms.Infragistics.UltraExtended;
 using Exception = System.Exception;
 
 namespace Bralerio.Windows.Forms.VMGold.MF

@@ -1173,7 +1173,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
                 report.ReportTitle = "Retirement Plan";
                 report.ReportSubTitle = "";
                 report.ReportName = "Retirement Plan Report";
-                report.PageFormat = (Bralerio.Shared.Report.ReportPageFormat)ReportPageFormat.A4Potrait;
+                report.PageFormat = (Bralerio.Shared.Report.ReportPageFormat)ReportPageFormat.A4Portrait;
                 report.ReportSource = GetReportSource(); //Set Report Source to get detail for gettting Report document
                 report.LetterHead = (Bralerio.Shared.Report.Crystal.ILetterHead)this.LetterHead;
 
