@@ -52,9 +52,9 @@ namespace Bralerio.AppServices.BridgeFactory.VMGold.MF
 				case REPreSale.RetirementPlan:
 					return new RetirementPlanProcess();
 				case REPreSale.HistoricalSIP:
-					return null;
+					return new HistoricalSIPProcess(dataLib);
 				default:
-					return null;
+					return new SIPPerformanceComparisonProcess(dataLib);
 			}
 		}
 	}

@@ -50,5 +50,11 @@ namespace Standins
 			Content.Text = text.ToString().Replace("\n", "\r\n").Replace("\r\r\n", "\r\n");
 			Controls.Add(Content);
 		}
+
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			Content.Select(0, 0);
+		}
 	}
 }
