@@ -8,7 +8,7 @@ namespace Infragistics.Win
 	#region Enumerations
 	public enum DefaultableBoolean { Default, True, False }
 	public enum UIElementBorderStyle { Default, None, Solid, InsetSoft, Etched }
-	public enum EmbeddableElementDisplayStyle { Default, Standard, FlatBorder, Office }
+	public enum EmbeddableElementDisplayStyle { Default, Standard, FlatBorder, Office, Office2003 }
 	public enum DropDownStyle { Default, DropDown, DropDownList }
 	public enum EditCheckStyle { Default, CheckBox, Switch }
 	public enum ButtonAlignment { Left, Right }

@@ -80,20 +80,11 @@ namespace PreSale.Tests
 			{
 				if (form.Modal)
 				{
-					Messages.Add(String.Join(" ", GetTexts(form)));
+					// Mono's message box keeps its text in this field.
+					Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
 					form.DialogResult = Answer;
 					return;
 				}
-			}
-		}
-
-		private static IEnumerable<string> GetTexts(Control control)
-		{
-			foreach (Control child in control.Controls)
-			{
-				yield return child.Text;
-				foreach (string text in GetTexts(child))
-					yield return text;
 			}
 		}
 
