@@ -29,7 +29,7 @@ namespace Infragistics.Win.Misc
 	{
 		public Appearance Appearance = new Appearance();
 		public Appearance HeaderAppearance = new Appearance();
-		public new GroupBoxBorderStyle BorderStyle;
+		public GroupBoxBorderStyle BorderStyle;
 		public GroupBoxCaptionAlignment CaptionAlignment;
 		public UIElementBorderStyle HeaderBorderStyle;
 		public GroupBoxViewStyle ViewStyle;
