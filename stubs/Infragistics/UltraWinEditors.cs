@@ -117,6 +117,8 @@ namespace Infragistics.Win.UltraWinEditors
 				Text = NullText;
 			else if (!String.IsNullOrEmpty(FormatString))
 				Text = ((IFormattable)value).ToString(FormatString, CultureInfo.CurrentCulture);
+			else if (MaskInput != null && !MaskInput.Contains("."))
+				Text = ((IFormattable)value).ToString("0", CultureInfo.CurrentCulture);
 			else
 				Text = Convert.ToString(value);
 			updating = false;

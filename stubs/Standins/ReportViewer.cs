@@ -34,7 +34,7 @@ namespace Standins
 					foreach (DataRow row in table.Rows)
 					{
 						foreach (object item in row.ItemArray)
-							text.Append(item is decimal || item is double ? String.Format("{0:0.####}", item) : Convert.ToString(item)).Append(" | ");
+							text.Append(item is DateTime ? ((DateTime)item).ToShortDateString() : item is decimal || item is double ? String.Format("{0:0.####}", item) : Convert.ToString(item)).Append(" | ");
 						text.AppendLine();
 					}
 				}
