@@ -62,9 +62,7 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 			SetValue(processParameters, "XIRR", Math.Round((decimal)xirr, 2, MidpointRounding.AwayFromZero));
 			SetValue(processParameters, "DIVIDENDS", Math.Round(dividends, 2, MidpointRounding.AwayFromZero));
 
-			DataSet dataSet = new DataSet();
-			dataSet.Tables.Add(GetSIPTable(installments));
-			dataSources.Add(new ReportDataSource(dataSet));
+			dataSources.Add(new ReportDataSource(GetSIPTable(installments)));
 			return dataSources;
 		}
 		#endregion

@@ -51,9 +51,13 @@ namespace Bralerio.Shared.Report
 	{
 		public DataSet DataSource;
 
-		public ReportDataSource(DataSet dataSource)
+		/// <summary>
+		/// The table in a data set of its own.
+		/// </summary>
+		public ReportDataSource(DataTable table)
 		{
-			DataSource = dataSource;
+			DataSource = new DataSet();
+			DataSource.Tables.Add(table);
 		}
 	}
 

@@ -103,10 +103,8 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 				table.Rows.Add(presentAge + year, ToAmount(invested), ToAmount(withdrawn), ToAmount(balance));
 			}
 
-			DataSet dataSet = new DataSet("RetirementPlan");
-			dataSet.Tables.Add(table);
 			ReportDataSourceCollection dataSources = new ReportDataSourceCollection();
-			dataSources.Add(new ReportDataSource(dataSet));
+			dataSources.Add(new ReportDataSource(table));
 			return dataSources;
 		}
 		#endregion

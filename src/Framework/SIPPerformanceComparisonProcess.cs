@@ -71,11 +71,7 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 
 			ReportDataSourceCollection dataSources = new ReportDataSourceCollection();
 			if (comparisonTable.Rows.Count > 0)
-			{
-				DataSet dataSet = new DataSet();
-				dataSet.Tables.Add(comparisonTable);
-				dataSources.Add(new ReportDataSource(dataSet));
-			}
+				dataSources.Add(new ReportDataSource(comparisonTable));
 			return dataSources;
 		}
 		#endregion

@@ -93,10 +93,8 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 			table.Rows.Add("Education cess", educationCess);
 			table.Rows.Add("Tax payable", taxPayable);
 
-			DataSet dataSet = new DataSet("TaxCalculator");
-			dataSet.Tables.Add(table);
 			ReportDataSourceCollection dataSources = new ReportDataSourceCollection();
-			dataSources.Add(new ReportDataSource(dataSet));
+			dataSources.Add(new ReportDataSource(table));
 			return dataSources;
 		}
 		#endregion
