@@ -41,8 +41,8 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 			decimal load = (loadValue == null || loadValue == DBNull.Value) ? 0 : Convert.ToDecimal(loadValue);
 			decimal amount = Convert.ToDecimal(processParameters.Item("INSTALLMENT_AMOUNT").Value);
 
-			SetValue(processParameters, "XIRR", 0m);
-			SetValue(processParameters, "DIVIDENDS", 0m);
+			processParameters.Item("XIRR").Value = 0m;
+			processParameters.Item("DIVIDENDS").Value = 0m;
 
 			ReportDataSourceCollection dataSources = new ReportDataSourceCollection();
 			SortedList<DateTime, decimal> navs = sipCalculation.GetNAVs(fundID);
@@ -59,8 +59,8 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 			decimal value = installments[installments.Count - 1].CumulativeUnits * navs.Values[latest];
 			double xirr = SIPCalculation.SIPXIRR(installments, dividendsReceived, navs.Keys[latest], value);
 
-			SetValue(processParameters, "XIRR", Math.Round((decimal)xirr, 2, MidpointRounding.AwayFromZero));
-			SetValue(processParameters, "DIVIDENDS", Math.Round(dividends, 2, MidpointRounding.AwayFromZero));
+			processParameters.Item("XIRR").Value = Math.Round((decimal)xirr, 2, MidpointRounding.AwayFromZero);
+			processParameters.Item("DIVIDENDS").Value = Math.Round(dividends, 2, MidpointRounding.AwayFromZero);
 
 			dataSources.Add(new ReportDataSource(GetSIPTable(installments)));
 			return dataSources;
@@ -91,16 +91,6 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 					Math.Round(installment.CumulativeUnits * installment.NAV, 2, MidpointRounding.AwayFromZero));
 			}
 			return sipTable;
-		}
-
-		/// <summary>
-		/// Writes an output into its parameter, when the caller passed one.
-		/// </summary>
-		private void SetValue(ProcessParameters processParameters, string name, object value)
-		{
-			ProcessParameter parameter = processParameters.Item(name);
-			if (parameter != null)
-				parameter.Value = value;
 		}
 		#endregion
 	}

@@ -23,14 +23,14 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 		/// </summary>
 		public ReportDataSourceCollection ProcessData(ProcessParameters processParameters)
 		{
-			double futureValue = ToDouble(ParameterValue(processParameters, "futureValue"));
-			int presentAge = (int)ToDouble(ParameterValue(processParameters, "presentAge"));
-			int retireAge = (int)ToDouble(ParameterValue(processParameters, "retireAge"));
-			double inflation = ToDouble(ParameterValue(processParameters, "rateInflation")) / 100;
-			double rateReturn = ToDouble(ParameterValue(processParameters, "rateReturn")) / 100;
-			int numYearsReq = (int)ToDouble(ParameterValue(processParameters, "numYearsReq"));
-			bool isSIP = Convert.ToString(ParameterValue(processParameters, "investmentType")) == "SIP";
-			int numYearsInvest = (int)ToDouble(ParameterValue(processParameters, "numYearsInvest"));
+			double futureValue = ToDouble(processParameters.Item("futureValue").Value);
+			int presentAge = (int)ToDouble(processParameters.Item("presentAge").Value);
+			int retireAge = (int)ToDouble(processParameters.Item("retireAge").Value);
+			double inflation = ToDouble(processParameters.Item("rateInflation").Value) / 100;
+			double rateReturn = ToDouble(processParameters.Item("rateReturn").Value) / 100;
+			int numYearsReq = (int)ToDouble(processParameters.Item("numYearsReq").Value);
+			bool isSIP = Convert.ToString(processParameters.Item("investmentType").Value) == "SIP";
+			int numYearsInvest = (int)ToDouble(processParameters.Item("numYearsInvest").Value);
 
 			int yearsToRetire = retireAge - presentAge + 1;
 
@@ -46,7 +46,7 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 			double installment;
 			if (isSIP)
 			{
-				periodsPerYear = PeriodsPerYear(Convert.ToString(ParameterValue(processParameters, "frequencyType")));
+				periodsPerYear = PeriodsPerYear(Convert.ToString(processParameters.Item("frequencyType").Value));
 				periodRate = rateReturn / periodsPerYear;
 				numInstallments = numYearsInvest * periodsPerYear;
 				installment = corpus / (AnnuityDueFactor(periodRate, numInstallments)
@@ -58,8 +58,8 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 			}
 
 			decimal installmentValue = Math.Round((decimal)installment, 2, MidpointRounding.AwayFromZero);
-			SetValue(processParameters, "installmentValue", installmentValue);
-			SetValue(processParameters, "nettInvestValue", installmentValue * numInstallments);
+			processParameters.Item("installmentValue").Value = installmentValue;
+			processParameters.Item("nettInvestValue").Value = installmentValue * numInstallments;
 
 			DataTable table = new DataTable(TableName);
 			table.Columns.Add("Age", typeof(int));
@@ -144,19 +144,6 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 		private static decimal ToAmount(double value)
 		{
 			return Math.Round((decimal)value, 2, MidpointRounding.AwayFromZero);
-		}
-
-		private static object ParameterValue(ProcessParameters processParameters, string name)
-		{
-			ProcessParameter parameter = processParameters.Item(name);
-			return parameter == null ? null : parameter.Value;
-		}
-
-		private static void SetValue(ProcessParameters processParameters, string name, object value)
-		{
-			ProcessParameter parameter = processParameters.Item(name);
-			if (parameter != null)
-				parameter.Value = value;
 		}
 
 		/// <summary>

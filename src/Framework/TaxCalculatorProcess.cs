@@ -33,24 +33,21 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 		#region IReportProcess
 		public ReportDataSourceCollection ProcessData(ProcessParameters processParameters)
 		{
-			byte category = (byte)ToDecimal(ParameterValue(processParameters, "Category"));
-			byte location = (byte)ToDecimal(ParameterValue(processParameters, "Location"));
-			decimal conveyance = ToDecimal(ParameterValue(processParameters, "Conveyance"));
-			decimal hra = ToDecimal(ParameterValue(processParameters, "HRA"));
-			decimal basicSalary = ToDecimal(ParameterValue(processParameters, "BasicSalary"));
-			decimal actualRent = ToDecimal(ParameterValue(processParameters, "ActualRent"));
-			decimal investment = ToDecimal(ParameterValue(processParameters, "Investment"));
-			decimal medicalAllowance = ToDecimal(ParameterValue(processParameters, "MedicalAllowance"));
-			decimal mediClaim = ToDecimal(ParameterValue(processParameters, "MediClaim"));
-			decimal interestOnHomeLoans = ToDecimal(ParameterValue(processParameters, "InterestOnHomeLoans"));
+			byte category = (byte)ToDecimal(processParameters.Item("Category").Value);
+			byte location = (byte)ToDecimal(processParameters.Item("Location").Value);
+			decimal conveyance = ToDecimal(processParameters.Item("Conveyance").Value);
+			decimal hra = ToDecimal(processParameters.Item("HRA").Value);
+			decimal basicSalary = ToDecimal(processParameters.Item("BasicSalary").Value);
+			decimal actualRent = ToDecimal(processParameters.Item("ActualRent").Value);
+			decimal investment = ToDecimal(processParameters.Item("Investment").Value);
+			decimal medicalAllowance = ToDecimal(processParameters.Item("MedicalAllowance").Value);
+			decimal mediClaim = ToDecimal(processParameters.Item("MediClaim").Value);
+			decimal interestOnHomeLoans = ToDecimal(processParameters.Item("InterestOnHomeLoans").Value);
 
-			FieldDefinitions fields = null;
-			IReport report = ParameterValue(processParameters, "ReportObject") as IReport;
-			if (report != null)
-				fields = report.ReportFieldDefinitions;
-			decimal grossSalary = ToDecimal(FieldValue(fields, "GrossSalary"));
-			decimal otherIncome = ToDecimal(FieldValue(fields, "OtherIncome"));
-			decimal professionalTax = ToDecimal(FieldValue(fields, "ProfessionalTax"));
+			FieldDefinitions fields = ((IReport)processParameters.Item("ReportObject").Value).ReportFieldDefinitions;
+			decimal grossSalary = ToDecimal(fields.Item("GrossSalary").Value);
+			decimal otherIncome = ToDecimal(fields.Item("OtherIncome").Value);
+			decimal professionalTax = ToDecimal(fields.Item("ProfessionalTax").Value);
 
 			// Exemptions
 			decimal basicShare = basicSalary * (location == METRO ? 0.5m : 0.4m);
@@ -129,18 +126,6 @@ namespace Bralerio.AppServices.Bridge.VMGold.MF
 		private static decimal Band(decimal income, decimal from, decimal upTo, decimal rate)
 		{
 			return Math.Max(0m, Math.Min(income, upTo) - from) * rate;
-		}
-
-		private static object ParameterValue(ProcessParameters processParameters, string name)
-		{
-			ProcessParameter parameter = processParameters.Item(name);
-			return parameter == null ? null : parameter.Value;
-		}
-
-		private static object FieldValue(FieldDefinitions fields, string name)
-		{
-			FieldDefinition field = fields == null ? null : fields.Item(name);
-			return field == null ? null : field.Value;
 		}
 
 		/// <summary>
