@@ -878,13 +878,13 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 						,SeverityTypes.Error,0,"Name","Enter valid Name."));
 				}
 				//GSalary
-				if (unumGrossSalary.Value == null || Convert.ToInt32(unumGrossSalary.Value) == 0)
+				if (unumGrossSalary.Value == null || unumGrossSalary.Value == System.DBNull.Value || Convert.ToInt32(unumGrossSalary.Value) == 0)
 				{
 					errors.Add(new Bralerio.AppServices.Exception.Error(ErrorTypes.Validation
 						,SeverityTypes.Error,0,"GrossSalary","Invalid Amount."));
 				}
 				//BSalary
-				if (unumBasicSalary.Value == null || Convert.ToInt32( unumBasicSalary.Value) == 0)
+				if (unumBasicSalary.Value == null || unumBasicSalary.Value == System.DBNull.Value || Convert.ToInt32( unumBasicSalary.Value) == 0)
 				{
 					errors.Add(new Bralerio.AppServices.Exception.Error(ErrorTypes.Validation
 						,SeverityTypes.Error,0,"BasicSalary","Invalid Amount."));

@@ -9,7 +9,7 @@ namespace PreSale.Tests
 {
 	public class TaxCalculatorTests
 	{
-		private static void Fill(ScreenHelper screen, string name, int gross)
+		private static void Fill(ScreenHelper screen, string name, object gross)
 		{
 			screen.Get<UltraTextBoxEx>("utxtName").Text = name;
 			screen.Get<UltraNumericEditorEx>("unumGrossSalary").Value = gross;
@@ -55,7 +55,7 @@ namespace PreSale.Tests
 		{
 			using (ScreenHelper screen = new ScreenHelper("TaxCalculator"))
 			{
-				Fill(screen, "", 0);
+				Fill(screen, "", System.DBNull.Value);
 				screen.Preview();
 				ErrorProvider errors = screen.Get<ErrorProvider>("errorProvider1");
 				Assert.Equal("Enter valid Name.", errors.GetError(screen.Get<Control>("utxtName")));
