@@ -10,7 +10,7 @@ using Infragistics.Win.UltraWinMaskedEdit;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-	public enum NumericType { Integer, Double, Decimal }
+	public enum NumericType { Integer, Double }
 
 	/// <summary>
 	/// A text box that holds a number of its NumericType. It starts at 0; when Nullable, an empty
@@ -77,8 +77,6 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			if (numericType == NumericType.Integer)
 				return Convert.ToInt32(number);
-			if (numericType == NumericType.Decimal)
-				return Convert.ToDecimal(number);
 			return Convert.ToDouble(number);
 		}
 
@@ -306,7 +304,6 @@ namespace Infragistics.Win.UltraWinEditors
 		public bool AutoComplete;
 		public bool HasMRUList;
 		public int MaxMRUItems;
-		public EmbeddableElementDisplayStyle DisplayStyle;
 
 		public UltraComboEditor()
 		{

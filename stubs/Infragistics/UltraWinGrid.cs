@@ -204,28 +204,17 @@ namespace Infragistics.Win.UltraWinGrid
 	/// </summary>
 	public class UltraGridBand
 	{
-		private bool colHeadersVisible = true;
-
 		internal UltraGridLayout Layout;
 		public readonly UltraGridCardSettings CardSettings = new UltraGridCardSettings();
 		public readonly UltraGridOverride Override = new UltraGridOverride(null);
 		public readonly ColumnsCollection Columns = new ColumnsCollection();
 		public readonly ColumnFiltersCollection ColumnFilters;
 		public bool HeaderVisible;
+		public bool ColHeadersVisible;
 
 		public UltraGridBand(string key, int parentIndex)
 		{
 			ColumnFilters = new ColumnFiltersCollection(this);
-		}
-
-		public bool ColHeadersVisible
-		{
-			get { return colHeadersVisible; }
-			set
-			{
-				colHeadersVisible = value;
-				OnChanged();
-			}
 		}
 
 		internal void OnChanged()
@@ -521,11 +510,11 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>
-		/// The value in the table (the original one once the row is deleted).
+		/// The value in the table.
 		/// </summary>
 		public object Value
 		{
-			get { return row.RowState == DataRowState.Deleted ? row[column, DataRowVersion.Original] : row[column]; }
+			get { return row[column]; }
 		}
 	}
 	#endregion
@@ -835,8 +824,7 @@ namespace Infragistics.Win.UltraWinGrid
 				string filter = band.ColumnFilters.ToRowFilter();
 				if (view.RowFilter != filter)
 					view.RowFilter = filter;
-				grid.ColumnHeadersVisible = band.ColHeadersVisible;
-				ShowFilterRow(layout.Override.AllowRowFiltering == DefaultableBoolean.True && band.ColHeadersVisible);
+				ShowFilterRow(layout.Override.AllowRowFiltering == DefaultableBoolean.True);
 			}
 			finally
 			{
@@ -867,11 +855,7 @@ namespace Infragistics.Win.UltraWinGrid
 			grid.Columns.Clear();
 			foreach (UltraGridColumn column in order)
 			{
-				DataGridViewColumn gridColumn;
-				if (view.Table.Columns[column.Key].DataType == typeof(bool))
-					gridColumn = new DataGridViewCheckBoxColumn();
-				else
-					gridColumn = new DataGridViewTextBoxColumn();
+				DataGridViewColumn gridColumn = new DataGridViewTextBoxColumn();
 				gridColumn.Name = column.Key;
 				gridColumn.DataPropertyName = column.Key;
 				gridColumn.HeaderText = column.Key;
@@ -1067,16 +1051,12 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return dataSource; }
 			set
 			{
-				if (view != null)
-					view.ListChanged -= SourceListChanged;
 				dataSource = value;
 				view = value as DataView;
 				if (view == null && value is DataTable)
 					view = new DataView((DataTable)value);
 				if (value != null && view == null)
 					throw new NotSupportedException("UltraCombo binds to a DataTable or DataView.");
-				if (view != null)
-					view.ListChanged += SourceListChanged;
 				layout.Bind(view == null ? null : view.Table);
 				Rebuild();
 			}
@@ -1097,11 +1077,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridLayout DisplayLayout { get { return layout; } }
 
 		public LayoutsCollection Layouts { get { return layouts; } }
-
-		private void SourceListChanged(object sender, ListChangedEventArgs e)
-		{
-			Rebuild();
-		}
 
 		/// <summary>
 		/// Refills the list from the source, sorted by the columns whose SortIndicator is
@@ -1198,10 +1173,7 @@ namespace Infragistics.Win.UltraWinGrid
 					base.Text = value;
 					return;
 				}
-				DataRow row = FindByText(value);
-				SelectRow(row);
-				if (row == null && !string.IsNullOrEmpty(value))
-					SetTextQuietly(value);
+				SelectRow(FindByText(value));
 			}
 		}
 
@@ -1276,19 +1248,6 @@ namespace Infragistics.Win.UltraWinGrid
 				syncing = false;
 			}
 			RaiseIfValueChanged();
-		}
-
-		private void SetTextQuietly(string text)
-		{
-			syncing = true;
-			try
-			{
-				base.Text = text;
-			}
-			finally
-			{
-				syncing = false;
-			}
 		}
 
 		private void RaiseIfValueChanged()

@@ -47,16 +47,6 @@ namespace Infragistics.Win
 		public object DataValue;
 		public string DisplayText;
 
-		public ValueListItem()
-		{
-		}
-
-		public ValueListItem(object dataValue, string displayText)
-		{
-			DataValue = dataValue;
-			DisplayText = displayText;
-		}
-
 		public override string ToString()
 		{
 			return DisplayText;
@@ -81,13 +71,6 @@ namespace Infragistics.Win
 		public void Add(ValueListItem item)
 		{
 			List.Add(item);
-		}
-
-		public ValueListItem Add(object dataValue, string displayText)
-		{
-			ValueListItem item = new ValueListItem(dataValue, displayText);
-			List.Add(item);
-			return item;
 		}
 
 		public void AddRange(ValueListItem[] items)
