@@ -137,7 +137,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             this.ulblSelectMessage = new Infragistics.Win.Misc.UltraLabel();
             this.ubtnMoveLeft = new Infragistics.Win.Misc.UltraButton();
             this.uoptnBasis = new Infragistics.Win.UltraWinEditors.UltraOptionSet();
-            this.errorProvider1 = new System.Windows.Forms.ErrorProvider();
+            this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.ultraToolTipManager1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipManager(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox3)).BeginInit();
             this.ultraGroupBox3.SuspendLayout();

@@ -357,8 +357,8 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			this.unumEMI.Appearance = appearance31;
 			this.unumEMI.BorderStyle = Infragistics.Win.UIElementBorderStyle.InsetSoft;
 			this.unumEMI.Location = new System.Drawing.Point(158, 184);
-			this.unumEMI.MaskInput = "nnnnnn";
-			this.unumEMI.MaxValue = 999999;
+			this.unumEMI.MaskInput = "nnnnnnnn";
+			this.unumEMI.MaxValue = 99999999;
 			this.unumEMI.MinValue = 0;
 			this.unumEMI.Name = "unumEMI";
 			this.unumEMI.Nullable = true;

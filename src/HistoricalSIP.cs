@@ -120,6 +120,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             Infragistics.Win.UltraWinGrid.UltraGridLayout ultraGridLayout1 = new Infragistics.Win.UltraWinGrid.UltraGridLayout("1");
             Infragistics.Win.ValueList valueList1 = new Infragistics.Win.ValueList(14141001);
             Infragistics.Win.ValueListItem valueListItem1 = new Infragistics.Win.ValueListItem();
@@ -148,7 +149,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             this.ulblAMC = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
             this.utxtCustName = new Bralerio.Windows.Forms.InfragisticsExtended.UltraTextBoxEx();
-            this.errorProvider1 = new System.Windows.Forms.ErrorProvider();
+            this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox1)).BeginInit();
             this.ultraGroupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ucmbStartDay)).BeginInit();
@@ -950,11 +951,11 @@ namespace Bralerio.Windows.Forms.VMGold.MF
                 // whole number of at most three digits.
                 numberOfInstallment = Convert.ToInt32(utxtNumberOfInstallment.Text);
 
-                // The date is built as text in day/month/year order and parsed by
-                // Convert.ToDateTime, which reads it with the current culture's date order. The
-                // start day list only holds 1 to 28, so this day exists in every month.
+                // The date is built as text in day/month/year order and parsed in that order,
+                // whatever the current culture's date order. The start day list only holds 1 to
+                // 28, so this day exists in every month.
                 tempStartDate = ucmbStartDay.Value + "/" + DateTime.Today.Month + "/" + DateTime.Today.Year;
-                startDate = Convert.ToDateTime(tempStartDate);
+                startDate = DateTime.ParseExact(tempStartDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 if (Convert.ToChar(ucmbexFrequency.Value) == FREQUENCY_MONTHLY)
                 {
@@ -1004,11 +1005,11 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 
             try
             {
-                // The same day/month/year text form as CalculateStartDate is used here, so the
-                // parsing follows the current culture in the same way.
+                // The same day/month/year text form as CalculateStartDate is used here, and it is
+                // parsed in the same order.
                 tempStartDate = ucmbStartDay.Value + "/" + inceptionDate.Month + "/" + inceptionDate.Year;
 
-                return Convert.ToDateTime(tempStartDate);
+                return DateTime.ParseExact(tempStartDate, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {

@@ -131,6 +131,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
@@ -194,7 +195,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             this.unumAnnualReturn = new UltraNumericEditorEx();
             this.ulblReturnPercent = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel14 = new Infragistics.Win.Misc.UltraLabel();
-            this.errorProvider = new System.Windows.Forms.ErrorProvider();
+            this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
             this.ugrpbxRetirementPlan = new Infragistics.Win.Misc.UltraGroupBox();
             ((System.ComponentModel.ISupportInitialize)(this.unumPresentAge)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.unumRetirementAge)).BeginInit();

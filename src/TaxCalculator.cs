@@ -118,6 +118,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
@@ -187,7 +188,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			this.unumInterestPaid = new Bralerio.Windows.Forms.InfragisticsExtended.UltraNumericEditorEx();
 			this.ulblNote = new Infragistics.Win.Misc.UltraLabel();
 			this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
-			this.errorProvider1 = new System.Windows.Forms.ErrorProvider();
+			this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.ugrpbxTaxCalculator)).BeginInit();
 			this.ugrpbxTaxCalculator.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.ugrpbxIncomeTaxCalculator)).BeginInit();
@@ -842,7 +843,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		#region "Report Methods"
 		/// <summary>
 		/// Validation has to run first because it sets CancelExecution, which decides whether the
-		/// base run goes ahead.
+		/// report data is processed and the base run goes ahead.
 		/// </summary>
 		public override void ExecuteReport(ExecutionType executionType) 
 		{
@@ -852,7 +853,8 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 				//Check validation before execute the report
 				this.CheckValidation();
 				//Processing Report Process method
-				this.ProcessReportData();
+				if (!base.ReportLoader.CancelExecution)
+					this.ProcessReportData();
 				//Call execute report method
 				base.ExecuteReport(executionType);
 			}
@@ -893,8 +895,8 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 				//Contains values
 				if (errors.Filter(ErrorTypes.Validation).Count > 0)
 				{
-					// CancelExecution is set before throwing so the report loader stops even
-					// though ExecuteReport never reaches base.ExecuteReport on this path.
+					// CancelExecution is set before throwing; the catch below keeps the error
+					// here, so ExecuteReport reads it to skip the report data and the base run.
 					base.ReportLoader.CancelExecution = true;
 
 					throw new Bralerio.AppServices.Exception.Exception(errors);
@@ -916,8 +918,8 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			catch(Bralerio.AppServices.Exception.Exception error) 
 			{
 				// Validation errors are caught here and shown on the controls instead of being
-				// rethrown, so ExecuteReport goes on to ProcessReportData and base.ExecuteReport;
-				// only CancelExecution stops the run.
+				// rethrown, so ExecuteReport goes on; CancelExecution makes it skip
+				// ProcessReportData and stops base.ExecuteReport.
 				if (error.Errors.Filter(ErrorTypes.Validation).Count > 0)
 				{
 					int count = 0;

@@ -91,6 +91,13 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			get { return saveButton.Visible; }
 			set { saveButton.Visible = value; }
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				errorProvider.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 
 	/// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Bralerio.Shared.Report.Crystal;
 using Bralerio.Windows.Forms.InfragisticsExtended;
@@ -58,7 +60,8 @@ namespace PreSale.Tests
 
 		/// <summary>
 		/// Deccan Opportunities (fund 8) began 150 days ago, so only 5 or 6 of 12 monthly instalments
-		/// can be made, from day 5 of its first month: Yes shows them, No opens no viewer.
+		/// can be made, from day 5 of its first month: Yes shows them, No opens no viewer; under a
+		/// month-first culture, day 13 is still the day.
 		/// </summary>
 		[Fact]
 		public void AYoungFundAsksBeforeShowingFewerInstalments()
@@ -75,6 +78,13 @@ namespace PreSale.Tests
 				Assert.InRange(made, 5, 6);
 				Assert.All(screen.Messages, message => Assert.StartsWith("Only " + made + " installment(s) possible, due to unavailability of NAV.", message));
 				Assert.Contains("NumberOfInstallments: " + made, screen.ViewerText());
+
+				// A month-first culture still reads the start day as the day: the 13th of each month.
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+				screen.Get<UltraComboEx>("ucmbStartDay").Text = "13";
+				DataTable installments = screen.Preview().DataSource.Item(0).DataSource.Tables["SIPTable"];
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-IN");
+				Assert.InRange(((DateTime)installments.Rows[1]["InstallmentDate"]).Day, 13, 15);
 			}
 		}
 
