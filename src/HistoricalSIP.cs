@@ -1041,7 +1041,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
                 // The source must be set before the data, and it depends on reportFilePath, which
                 // is filled in the Load handler.
                 report.ReportSource = GetReportSource();
-                report.LetterHead = (ILetterHead)LetterHead;
+                report.LetterHead = LetterHead;
 
                 //** Loading dataset with data from Process Class
                 Shared.Report.ProcessParameters processParameters = new Bralerio.Shared.Report.ProcessParameters();

@@ -1174,9 +1174,9 @@ namespace Bralerio.Windows.Forms.VMGold.MF
                 report.ReportTitle = "Retirement Plan";
                 report.ReportSubTitle = "";
                 report.ReportName = "Retirement Plan Report";
-                report.PageFormat = (Bralerio.Shared.Report.ReportPageFormat)ReportPageFormat.A4Portrait;
+                report.PageFormat = ReportPageFormat.A4Portrait;
                 report.ReportSource = GetReportSource(); //Set Report Source to get detail for gettting Report document
-                report.LetterHead = (Bralerio.Shared.Report.Crystal.ILetterHead)this.LetterHead;
+                report.LetterHead = this.LetterHead;
 
                 ProcessParameters pPara = new ProcessParameters(); //Set parameter for process data
 
@@ -1237,7 +1237,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 
                 // The ELSS check box is hidden in the designer, so unless shown elsewhere this is
                 // normally false.
-                FieldDefinition invest = new FieldDefinition(ReportObjectType.CrystalReport, "MainReport", Bralerio.Shared.Report.Crystal.ReportFieldType.ParameterField, "?InvestSubReport", uchkEls.Checked == true ? true : false);
+                FieldDefinition invest = new FieldDefinition(ReportObjectType.CrystalReport, "MainReport", Bralerio.Shared.Report.Crystal.ReportFieldType.ParameterField, "?InvestSubReport", uchkEls.Checked);
                 report.ReportFieldDefinitions.Add(invest);
 
                 // Atach Parameter

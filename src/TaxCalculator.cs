@@ -1011,27 +1011,27 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 				report.ReportName = "TaxCalculator";
 				report.PageFormat = ReportPageFormat.A4Portrait;
 				report.ReportSource = this.GetReportSource();
-				report.LetterHead = (ILetterHead)this.LetterHead;
+				report.LetterHead = this.LetterHead;
 				ProcessParameters procParams = new ProcessParameters();
 				report.ReportFieldDefinitions = new FieldDefinitions();
 				//Add parameter values
 				procParams.Add(new ProcessParameter("Category",uoptnGender.Value));
 				// Amount editors are nullable, so any of these values may be null when the user
 				// left the field empty.
-				procParams.Add(new ProcessParameter("Conveyance",(unumConveyance.Value)));
-				procParams.Add(new ProcessParameter("HRA",(unumHRA.Value)));
-				procParams.Add(new ProcessParameter("BasicSalary",(unumBasicSalary.Value)));
-				procParams.Add(new ProcessParameter("ActualRent",(unumRentPaid.Value)));
+				procParams.Add(new ProcessParameter("Conveyance",unumConveyance.Value));
+				procParams.Add(new ProcessParameter("HRA",unumHRA.Value));
+				procParams.Add(new ProcessParameter("BasicSalary",unumBasicSalary.Value));
+				procParams.Add(new ProcessParameter("ActualRent",unumRentPaid.Value));
 				// Location is the combo's byte DataValue, 0 for metro and 1 for other cities; Load
 				// selects index 0, so it defaults to metro.
-				procParams.Add(new ProcessParameter("Location",(ucmbLocation.Value)));
-				procParams.Add(new ProcessParameter("Investment",(unumInvestment.Value)));
-				procParams.Add(new ProcessParameter("MedicalAllowance",(unumMedicalAllowance.Value)));
-				procParams.Add(new ProcessParameter("MediClaim",(unumMediClaim.Value)));
-				procParams.Add(new ProcessParameter("InterestOnHomeLoans",(unumInterestPaid.Value)));
+				procParams.Add(new ProcessParameter("Location",ucmbLocation.Value));
+				procParams.Add(new ProcessParameter("Investment",unumInvestment.Value));
+				procParams.Add(new ProcessParameter("MedicalAllowance",unumMedicalAllowance.Value));
+				procParams.Add(new ProcessParameter("MediClaim",unumMediClaim.Value));
+				procParams.Add(new ProcessParameter("InterestOnHomeLoans",unumInterestPaid.Value));
 				// The report object itself is passed as a process parameter, so it must be created
 				// before this list is built.
-				procParams.Add(new ProcessParameter("ReportObject",(report)));
+				procParams.Add(new ProcessParameter("ReportObject",report));
 				//Assign report parameter values
 				AssignValueToReportParameters("GrossSalary",unumGrossSalary.Value);
 				AssignValueToReportParameters("OtherIncome",unumOtherIncome.Value);
