@@ -506,8 +506,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			{					
 				client = new Client();				
 				// The report folder depends on the user's licence type.
-				string reportPath = client.GetServerPath(this.ApplicationUser.LicenseType);				
-				reportFilePath = reportPath;
+				reportFilePath = client.GetServerPath(this.ApplicationUser.LicenseType);
 			}
 			catch
 			{

@@ -38,13 +38,9 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		#region Constructors and Destructors
 		public EMICalculator() 
 		{
-			string strAppName						= "";
-
 			try
 			{
 				InitializeComponent();
-
-				strAppName							= ConfigurationSettings.AppSettings["AppName"];
 			}
 			catch ( System.Exception )
 			{

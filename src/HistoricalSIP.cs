@@ -684,8 +684,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 
                 // The server path depends on the user's licence type and is stored for
                 // GetReportSource.
-                string reportPath = client.GetServerPath(ApplicationUser.LicenseType);
-                reportFilePath = reportPath;
+                reportFilePath = client.GetServerPath(ApplicationUser.LicenseType);
             }
             catch
             {

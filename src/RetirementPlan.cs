@@ -81,7 +81,6 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 
         public RetirementPlan(Bralerio.Shared.DataAccess.DataLib dataLib)
         {
-            string reportCategoryString = "";
             MFREPreSaleBridgeFactory rePreBridgeFactory = null;
             LookUpBridgeFactory lookUpBridge = null;
             try
@@ -1111,8 +1110,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             try
             {
                 client = new Client();
-                string appPath = client.GetServerPath(ApplicationUser.LicenseType);
-                reportFilePath = appPath;
+                reportFilePath = client.GetServerPath(ApplicationUser.LicenseType);
             }
             catch
             {

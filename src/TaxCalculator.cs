@@ -824,14 +824,12 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		}
 		private void GetReportPath() 
 		{
-			string sReportPath ="";
 			try 
 			{
 				client = new Client();
 				// The report folder depends on the signed-in user's licence type, so it is read at
 				// load time rather than in the constructor.
-				sReportPath = client.GetServerPath(this.ApplicationUser.LicenseType);
-				this.reportFilePath = sReportPath;
+				this.reportFilePath = client.GetServerPath(this.ApplicationUser.LicenseType);
 
 			}
 			catch
@@ -1067,11 +1065,9 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		{
 			try 
 			{
-				FieldDefinition reportFieldDefinition = null;
-				reportFieldDefinition  = new FieldDefinition(ReportObjectType.Text,"MainReport"
+				FieldDefinition reportFieldDefinition = new FieldDefinition(ReportObjectType.Text,"MainReport"
 					,ReportFieldType.Parameter,parameterName,parameterValue);
 				report.ReportFieldDefinitions.Add(reportFieldDefinition);
-				reportFieldDefinition  = null;
 			}
 			catch
 			{
