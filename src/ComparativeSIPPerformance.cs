@@ -715,7 +715,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
         #region "Move Functions 
         private void ubtnMoveRight_Click(object sender, System.EventArgs e)
 		{			
-			int selectedRowCountInAvailableGrid=0;			
+			int selectedRowIndexInAvailableGrid=0;			
 			
 			try
 			{
@@ -727,7 +727,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 					{						
 						// This remembers the index of the last row moved. After deletion, the next
 						// row slides into that index, and that row gets selected.
-						selectedRowCountInAvailableGrid = availableGridRow.Index;
+						selectedRowIndexInAvailableGrid = availableGridRow.Index;
 						AddToSelectedGrid(availableGridRow);						
 					}
 					else
@@ -744,17 +744,17 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 				{					
 					// Example: with 10 rows, moving the row at index 9 leaves 9 rows. Index 9 is
 					// then beyond the last index, 8, so the row at index 8 is selected instead.
-					if(selectedRowCountInAvailableGrid <= (ugrdAvailableFunds.Rows.Count-1))
+					if(selectedRowIndexInAvailableGrid <= (ugrdAvailableFunds.Rows.Count-1))
 				{		
 						ugrdAvailableFunds.Selected.Rows.Clear();
-						ugrdAvailableFunds.Rows[selectedRowCountInAvailableGrid].Selected = true;
-						ugrdAvailableFunds.ActiveRow = ugrdAvailableFunds.Rows[selectedRowCountInAvailableGrid];
+						ugrdAvailableFunds.Rows[selectedRowIndexInAvailableGrid].Selected = true;
+						ugrdAvailableFunds.ActiveRow = ugrdAvailableFunds.Rows[selectedRowIndexInAvailableGrid];
 					}
 					else
 					{
 						ugrdAvailableFunds.Selected.Rows.Clear();
-						ugrdAvailableFunds.Rows[selectedRowCountInAvailableGrid-1].Selected = true;
-						ugrdAvailableFunds.ActiveRow = ugrdAvailableFunds.Rows[selectedRowCountInAvailableGrid-1];					
+						ugrdAvailableFunds.Rows[selectedRowIndexInAvailableGrid-1].Selected = true;
+						ugrdAvailableFunds.ActiveRow = ugrdAvailableFunds.Rows[selectedRowIndexInAvailableGrid-1];					
 					}
 				}
 					
@@ -808,13 +808,13 @@ namespace Bralerio.Windows.Forms.VMGold.MF
         /// </summary>
         private void ubtnMoveLeft_Click(object sender, System.EventArgs e)
 		{			
-			int selectedRowCountIn_SelectedGrid=0;						
+			int selectedRowIndexInSelectedGrid=0;						
 			
 			try
 			{				
 				foreach(UltraGridRow selectedGridRow in ugrdSelectedFunds.Selected.Rows.All )				
 				{					
-					selectedRowCountIn_SelectedGrid = selectedGridRow.Index;
+					selectedRowIndexInSelectedGrid = selectedGridRow.Index;
 					AddToAvailableGrid(selectedGridRow);				  	  
 				}				
 
@@ -827,17 +827,17 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 					// This uses the same reselection rule as the move-right handler. The row that
 					// slid into the last removed index is selected, or the one before it when that
 					// index is now past the end.
-					if(selectedRowCountIn_SelectedGrid <= ugrdSelectedFunds.Rows.Count-1)
+					if(selectedRowIndexInSelectedGrid <= ugrdSelectedFunds.Rows.Count-1)
 					{		
 						ugrdSelectedFunds.Selected.Rows.Clear();
-						ugrdSelectedFunds.Rows[selectedRowCountIn_SelectedGrid].Selected = true;
-						ugrdSelectedFunds.ActiveRow = ugrdSelectedFunds.Rows[selectedRowCountIn_SelectedGrid];
+						ugrdSelectedFunds.Rows[selectedRowIndexInSelectedGrid].Selected = true;
+						ugrdSelectedFunds.ActiveRow = ugrdSelectedFunds.Rows[selectedRowIndexInSelectedGrid];
 					}
 					else
 					{
 						ugrdSelectedFunds.Selected.Rows.Clear();
-						ugrdSelectedFunds.Rows[selectedRowCountIn_SelectedGrid-1].Selected = true;
-						ugrdSelectedFunds.ActiveRow = ugrdSelectedFunds.Rows[selectedRowCountIn_SelectedGrid-1];					
+						ugrdSelectedFunds.Rows[selectedRowIndexInSelectedGrid-1].Selected = true;
+						ugrdSelectedFunds.ActiveRow = ugrdSelectedFunds.Rows[selectedRowIndexInSelectedGrid-1];					
 					}
 				}
 				else if(ugrdSelectedFunds.Rows.Count == 1)

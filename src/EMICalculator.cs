@@ -20,7 +20,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		private Infragistics.Win.Misc.UltraLabel ulblIntRate;
 		private Infragistics.Win.Misc.UltraButton ubtnCalculate;
 		private Infragistics.Win.Misc.UltraGroupBox ugrpBox;
-		private Infragistics.Win.Misc.UltraLabel ulblName;
+		private Infragistics.Win.Misc.UltraLabel ulblResult;
 		private Infragistics.Win.Misc.UltraLabel ulblTerm;
 		private Infragistics.Win.Misc.UltraLabel ulblEMI;
 		private Bralerio.Windows.Forms.InfragisticsExtended.UltraNumericEditorEx unumEMI;
@@ -101,7 +101,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			this.ubtnCalculate = new Infragistics.Win.Misc.UltraButton();
 			this.unumEMI = new Bralerio.Windows.Forms.InfragisticsExtended.UltraNumericEditorEx();
 			this.ulblEMI = new Infragistics.Win.Misc.UltraLabel();
-			this.ulblName = new Infragistics.Win.Misc.UltraLabel();
+			this.ulblResult = new Infragistics.Win.Misc.UltraLabel();
 			((System.ComponentModel.ISupportInitialize)(this.ugrpBox)).BeginInit();
 			this.ugrpBox.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox2)).BeginInit();
@@ -124,7 +124,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			this.ugrpBox.Controls.Add(this.ubtnCalculate);
 			this.ugrpBox.Controls.Add(this.unumEMI);
 			this.ugrpBox.Controls.Add(this.ulblEMI);
-			this.ugrpBox.Controls.Add(this.ulblName);
+			this.ugrpBox.Controls.Add(this.ulblResult);
 			this.ugrpBox.Location = new System.Drawing.Point(8, 8);
 			this.ugrpBox.Name = "ugrpBox";
 			this.ugrpBox.Size = new System.Drawing.Size(451, 216);
@@ -380,27 +380,27 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 			this.ulblEMI.Text = "EMI";
 			this.ulblEMI.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
 			// 
-			// ulblName
+			// ulblResult
 			// 
 			appearance2.BackColor = System.Drawing.Color.White;
 			appearance2.BorderColor = System.Drawing.SystemColors.ControlDark;
 			appearance2.ForeColor = System.Drawing.Color.MediumBlue;
 			appearance2.TextHAlignAsString = "Center";
 			appearance2.TextVAlignAsString = "Middle";
-			this.ulblName.Appearance = appearance2;
-			this.ulblName.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Solid;
-			this.ulblName.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.InsetSoft;
-			this.ulblName.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
+			this.ulblResult.Appearance = appearance2;
+			this.ulblResult.BorderStyleInner = Infragistics.Win.UIElementBorderStyle.Solid;
+			this.ulblResult.BorderStyleOuter = Infragistics.Win.UIElementBorderStyle.InsetSoft;
+			this.ulblResult.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
 			appearance26.BorderColor = System.Drawing.Color.Blue;
-			this.ulblName.HotTrackAppearance = appearance26;
-			this.ulblName.Location = new System.Drawing.Point(11, 157);
-			this.ulblName.Name = "ulblName";
-			this.ulblName.Size = new System.Drawing.Size(429, 18);
-			this.ulblName.TabIndex = 4;
-			this.ulblName.Text = "Result";
-			this.ulblName.UseAppStyling = false;
-			this.ulblName.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
-			this.ulblName.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
+			this.ulblResult.HotTrackAppearance = appearance26;
+			this.ulblResult.Location = new System.Drawing.Point(11, 157);
+			this.ulblResult.Name = "ulblResult";
+			this.ulblResult.Size = new System.Drawing.Size(429, 18);
+			this.ulblResult.TabIndex = 4;
+			this.ulblResult.Text = "Result";
+			this.ulblResult.UseAppStyling = false;
+			this.ulblResult.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
+			this.ulblResult.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
 			// 
 			// EMICalculator
 			// 
@@ -427,7 +427,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 		private void ubtnCalculate_Click(object sender, System.EventArgs e)
 		{
 			decimal						decRestRate				= 0;
-			decimal						decTotalMonths			= 0;
+			decimal						decTotalPeriods			= 0;
 			double						dblNumer				= 0;
 			double						dblDenom				= 0;
 			byte						bytOption				= 0;		
@@ -459,17 +459,17 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 				// Yearly percentage converted to a fraction per rest period, e.g. 12% quarterly
 				// gives 0.03.
 				decRestRate							= Convert.ToDecimal(unumIntRate.Value)/100/bytOption;
-				// Number of rest periods over the whole term, not always months despite the name.
-				decTotalMonths						= Convert.ToDecimal(unumTerm.Value) * bytOption;
+				// Number of rest periods over the whole term.
+				decTotalPeriods						= Convert.ToDecimal(unumTerm.Value) * bytOption;
 				// The loan amount goes through Convert.ToInt32, which rounds any fraction. The
 				// editor's maximum of 99999999 fits in an int.
-				dblNumer							= Convert.ToInt32(unumLoanAmt.Value) * Math.Pow(1 + Convert.ToDouble(decRestRate), Convert.ToDouble(decTotalMonths)) * Convert.ToDouble(decRestRate);
+				dblNumer							= Convert.ToInt32(unumLoanAmt.Value) * Math.Pow(1 + Convert.ToDouble(decRestRate), Convert.ToDouble(decTotalPeriods)) * Convert.ToDouble(decRestRate);
 				// Payment per rest period is P*r*(1+r)^N / ((1+r)^N - 1). It is then divided by
 				// the months in one rest period to give a monthly figure. 12/bytOption is integer
 				// division, and it is exact for 12, 4, 2 and 1. Example: 100000 at 12% for 1 year,
 				// monthly: r = 0.01, N = 12, (1.01)^12 ≈ 1.126825, so 1126.825 / 0.126825 ≈
 				// 8884.88, shown as 8885.
-				dblDenom							= (Math.Pow(1 + Convert.ToDouble(decRestRate), Convert.ToDouble(decTotalMonths)) - 1) * (12/bytOption);
+				dblDenom							= (Math.Pow(1 + Convert.ToDouble(decRestRate), Convert.ToDouble(decTotalPeriods)) - 1) * (12/bytOption);
 				unumEMI.Value						= Math.Round(dblNumer/dblDenom);
 			}
 			catch( Bralerio.AppServices.Exception.Exception ex )

@@ -50,7 +50,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
         private UltraTextBoxEx utxtCustName;
         private Infragistics.Win.Misc.UltraLabel ultraLabel1;
         private System.Windows.Forms.ErrorProvider errorProvider;
-        private Infragistics.Win.Misc.UltraLabel utxtInflationRatePercent;
+        private Infragistics.Win.Misc.UltraLabel ulblInflationRatePercent;
         private Infragistics.Win.Misc.UltraLabel ulblReturnPercent;
         private Infragistics.Win.Misc.UltraLabel ulblPerAnnum;
         private Infragistics.Win.Misc.UltraLabel ulblYear;
@@ -189,7 +189,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             this.utxtCustName = new UltraTextBoxEx();
             this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
             this.unumInflationRate = new UltraNumericEditorEx();
-            this.utxtInflationRatePercent = new Infragistics.Win.Misc.UltraLabel();
+            this.ulblInflationRatePercent = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel8 = new Infragistics.Win.Misc.UltraLabel();
             this.unumAnnualReturn = new UltraNumericEditorEx();
             this.ulblReturnPercent = new Infragistics.Win.Misc.UltraLabel();
@@ -657,18 +657,18 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             this.unumInflationRate.Value = null;
             this.unumInflationRate.Leave += new System.EventHandler(this.unumInflationRate_Leave);
             // 
-            // utxtInflationRatePercent
+            // ulblInflationRatePercent
             // 
             appearance25.BackColor = System.Drawing.Color.Transparent;
-            this.utxtInflationRatePercent.Appearance = appearance25;
-            this.utxtInflationRatePercent.AutoSize = true;
-            this.utxtInflationRatePercent.Font = new System.Drawing.Font("Trebuchet MS", 8.25F, System.Drawing.FontStyle.Bold);
-            this.utxtInflationRatePercent.Location = new System.Drawing.Point(208, 101);
-            this.utxtInflationRatePercent.Name = "utxtInflationRatePercent";
-            this.utxtInflationRatePercent.Size = new System.Drawing.Size(12, 15);
-            this.utxtInflationRatePercent.TabIndex = 9;
-            this.utxtInflationRatePercent.Text = "%";
-            this.utxtInflationRatePercent.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
+            this.ulblInflationRatePercent.Appearance = appearance25;
+            this.ulblInflationRatePercent.AutoSize = true;
+            this.ulblInflationRatePercent.Font = new System.Drawing.Font("Trebuchet MS", 8.25F, System.Drawing.FontStyle.Bold);
+            this.ulblInflationRatePercent.Location = new System.Drawing.Point(208, 101);
+            this.ulblInflationRatePercent.Name = "ulblInflationRatePercent";
+            this.ulblInflationRatePercent.Size = new System.Drawing.Size(12, 15);
+            this.ulblInflationRatePercent.TabIndex = 9;
+            this.ulblInflationRatePercent.Text = "%";
+            this.ulblInflationRatePercent.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
             // 
             // ultraLabel8
             // 
@@ -752,7 +752,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
             this.ugrpbxRetirementPlan.Controls.Add(this.utxtCustName);
             this.ugrpbxRetirementPlan.Controls.Add(this.ultraLabel1);
             this.ugrpbxRetirementPlan.Controls.Add(this.unumInflationRate);
-            this.ugrpbxRetirementPlan.Controls.Add(this.utxtInflationRatePercent);
+            this.ugrpbxRetirementPlan.Controls.Add(this.ulblInflationRatePercent);
             this.ugrpbxRetirementPlan.Controls.Add(this.ultraLabel8);
             this.ugrpbxRetirementPlan.Controls.Add(this.unumAnnualReturn);
             this.ugrpbxRetirementPlan.Controls.Add(this.ulblReturnPercent);
@@ -886,7 +886,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 
                     else
                     {
-                        errorProvider.SetError(utxtInflationRatePercent, ""); 
+                        errorProvider.SetError(ulblInflationRatePercent, ""); 
                     }
                 }
 
@@ -1035,7 +1035,7 @@ namespace Bralerio.Windows.Forms.VMGold.MF
 
 
                             case "InflationRate":
-                                errorProvider.SetError(utxtInflationRatePercent, oneError.ErrorMessage);
+                                errorProvider.SetError(ulblInflationRatePercent, oneError.ErrorMessage);
                                 if (errorCount == 0)
                                 {
                                     unumInflationRate.Focus();
@@ -1501,13 +1501,13 @@ namespace Bralerio.Windows.Forms.VMGold.MF
                 {
                     if (Convert.ToDouble(unumInflationRate.Value) > 12)
                     {
-                        errorProvider.SetError(utxtInflationRatePercent, "Inflation Rate should not be greater than 12%");
+                        errorProvider.SetError(ulblInflationRatePercent, "Inflation Rate should not be greater than 12%");
                         unumInflationRate.Focus();
                     }
 
                     else
                     {
-                        errorProvider.SetError(utxtInflationRatePercent, "");
+                        errorProvider.SetError(ulblInflationRatePercent, "");
                         CalculateFutureValue();
                     }
                 }
